@@ -67,6 +67,7 @@ namespace PEAQ_Manager
             comboBox_SelectAlgo.SelectedIndex = 0;
 
             dataGridView1.AllowDrop = true;
+            dataGridView1.AllowUserToAddRows = false;
             dataGridView1.ColumnCount = 4;
 
             dataGridView1.ColumnHeadersVisible = true;
