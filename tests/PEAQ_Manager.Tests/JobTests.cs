@@ -57,12 +57,6 @@ namespace PEAQ_Manager.Tests
 
         static void Click(Form_PEAQ_Manager form, string button) { Field<Button>(form, button).PerformClick(); }
 
-        /// <summary>Raises a protected On... method of a control, as Windows does for that event.</summary>
-        static void Raise(Control control, string method, EventArgs args)
-        {
-            control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { args });
-        }
-
         /// <summary>
         /// Raises the grid's CellMouseDoubleClick with RowIndex -1, as Windows does for a header.
         /// Mono never does, and its OnCellMouseDoubleClick needs a cell, so the event's handlers
@@ -87,6 +81,14 @@ namespace PEAQ_Manager.Tests
                 answer(dialog);
             };
             timer.Start();
+        }
+
+        /// <summary>Answers the next message box with OK; the check returned tells whether it came.</summary>
+        static Func<bool> AnswerMessage()
+        {
+            bool shown = false;
+            Answer(dialog => { shown = true; Press(dialog, "OK"); });
+            return () => shown;
         }
 
         static void Press(Form dialog, string text)
@@ -148,7 +150,7 @@ namespace PEAQ_Manager.Tests
         }
 
         [Fact]
-        public void EditPath_SessionFollowsTheCellAndTheCellIsColouredFromDisk()
+        public void EditPath_SessionFollowsTheCellColouredFromDiskAndHangulIsRefused()
         {
             WithForm(form =>
             {
@@ -169,21 +171,10 @@ namespace PEAQ_Manager.Tests
                 grid[2, row].Value = wav;
                 Assert.Equal(new[] { "null", wav, report }, Session(form)[1]);
                 Assert.Equal(new[] { "2", "null", wav, report }, grid.Rows[row].Cells.Cast<DataGridViewCell>().Select(c => c.Value));
-            });
-        }
 
-        [Fact]
-        public void EditPath_RefusesHangulAndKeepsTheMessage()
-        {
-            WithForm(form =>
-            {
-                DataGridView grid = Grid(form);
-                bool refused = false;
-                Answer(dialog => { refused = true; Press(dialog, "OK"); });
-
-                grid[1, 0].Value = Path.Combine(NewFolder(), "한국어.wav");
-
-                Assert.True(refused);
+                Func<bool> refused = AnswerMessage();
+                grid[1, 0].Value = Path.Combine(folder, "한국어.wav");
+                Assert.True(refused());
                 Assert.Equal(HangulMessage, grid[1, 0].Value);
                 Assert.Equal(HangulMessage, Session(form)[0][0]);
                 Assert.Equal(Color.Orange, grid[1, 0].Style.BackColor);
@@ -200,18 +191,18 @@ namespace PEAQ_Manager.Tests
                 string wav = NewFile(folder, "dropped.wav");
                 Rectangle cell = grid.GetCellDisplayRectangle(2, 0, false);
                 Cursor.Position = grid.PointToScreen(new Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2));
-                Action<string> drop = file => Raise(grid, "OnDragDrop",
-                    new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { file }), 0, 0, 0, DragDropEffects.All, DragDropEffects.All));
+                MethodInfo onDragDrop = typeof(DataGridView).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance);
+                Action<string> drop = file => onDragDrop.Invoke(grid, new object[] {
+                    new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { file }), 0, 0, 0, DragDropEffects.All, DragDropEffects.All) });
 
                 drop(wav);
                 Assert.Equal(wav, grid[2, 0].Value);
                 Assert.Equal(wav, Session(form)[0][1]);
                 Assert.Equal(Color.GreenYellow, grid[2, 0].Style.BackColor);
 
-                bool refused = false;
-                Answer(dialog => { refused = true; Press(dialog, "OK"); });
+                Func<bool> refused = AnswerMessage();
                 drop(NewFile(folder, "notes.txt"));
-                Assert.True(refused);
+                Assert.True(refused());
                 Assert.Equal(wav, grid[2, 0].Value);
             });
         }
@@ -327,7 +318,7 @@ namespace PEAQ_Manager.Tests
         }
 
         [Fact]
-        public void Start_MeasuresEveryRowInOrderWithTheChosenAlgorithm()
+        public void Start_RefusesAMissingFileElseMeasuresEveryRowInOrder()
         {
             WithForm(form =>
             {
@@ -345,6 +336,13 @@ namespace PEAQ_Manager.Tests
                 }
                 Field<ComboBox>(form, "comboBox_SelectAlgo").SelectedIndex = 1;
 
+                Func<bool> refused = AnswerMessage();
+                File.Delete(target[1]);
+                Click(form, "btnStart");
+                Assert.True(refused());
+                Assert.Equal("", File.ReadAllText(report));
+
+                File.WriteAllText(target[1], "other");
                 Click(form, "btnStart");
                 Thread worker = Field<Thread>(form, "mThreadLoop");
                 while (worker.IsAlive) Application.DoEvents();
@@ -362,28 +360,6 @@ namespace PEAQ_Manager.Tests
                 Assert.Equal(2, Field<ProgressBar>(form, "progressBar1").Value);
                 Assert.True(Field<Button>(form, "btnStart").Enabled);
                 Assert.False(grid.Columns[1].ReadOnly);
-            });
-        }
-
-        [Fact]
-        public void Start_RefusesARowWhoseFileIsMissing()
-        {
-            WithForm(form =>
-            {
-                DataGridView grid = Grid(form);
-                string folder = NewFolder();
-                string report = NewFile(folder, "report.txt", "");
-                grid[1, 0].Value = NewFile(folder, "r.wav");
-                grid[2, 0].Value = Path.Combine(folder, "missing.wav");
-                grid[3, 0].Value = report;
-
-                bool refused = false;
-                Answer(dialog => { refused = true; Press(dialog, "OK"); });
-                Click(form, "btnStart");
-
-                Assert.True(refused);
-                Assert.Null(Field<Thread>(form, "mThreadLoop"));
-                Assert.Equal("", File.ReadAllText(report));
             });
         }
 
