@@ -256,7 +256,7 @@ namespace PEAQ_Manager
 
         /// <summary>
         /// Runs on a background thread and processes rows one at a time. Every UI change from here
-        /// goes through BeginInvoke.
+        /// goes through BeginInvoke, and the algorithm is read through Invoke.
         /// </summary>
         private void ProcessThreadLoop()
         {
@@ -270,7 +270,7 @@ namespace PEAQ_Manager
             // Index 0 and any unlisted index fall back to the advanced batch file. Index 1 selects
             // the basic batch file.
             string batName = @"C:\Programme\Opera\Batch\RunPeaqAdvanced.bat";
-            switch (comboBox_SelectAlgo.SelectedIndex)
+            switch ((int)comboBox_SelectAlgo.Invoke((Func<int>)delegate () { return comboBox_SelectAlgo.SelectedIndex; }))
             {
                 case 0: batName = @"C:\Programme\Opera\Batch\RunPeaqAdvanced.bat"; break;
                 case 1: batName = @"C:\Programme\Opera\Batch\RunPeaqBasic.bat"; break;
@@ -290,6 +290,7 @@ namespace PEAQ_Manager
                 // ReadToEnd blocks until the batch process closes its output. This is what makes
                 // the rows run one after another instead of all at once.
                 string stderr = proc.StandardOutput.ReadToEnd();
+                proc.Dispose();
 
                 // A stop request is only seen after the current measurement has finished.
                 if (mIsThreadStop)
@@ -377,7 +378,17 @@ namespace PEAQ_Manager
                 {
                     label_Progress.Text = string.Format("State : Finished all PEAQ measurements");
                 }
-                setControls(true);
+                if (dataGridView1.InvokeRequired)
+                {
+                    dataGridView1.BeginInvoke((MethodInvoker)delegate ()
+                    {
+                        setControls(true);
+                    });
+                }
+                else
+                {
+                    setControls(true);
+                }
             }
         }
 
@@ -506,13 +517,14 @@ namespace PEAQ_Manager
 
             DialogResult result = extraVol_openDlg.ShowDialog();
 
+            StreamReader sr = null;
             try
             {
                 if (result == DialogResult.OK)
                 {
                     string fileFullName = extraVol_openDlg.FileName;
 
-                    StreamReader sr = new StreamReader(fileFullName);  //읽기모드
+                    sr = new StreamReader(fileFullName);  //읽기모드
                     string readData = "";
 
                     // The grid is cleared before the session list. Clearing the grid raises
@@ -613,6 +625,10 @@ namespace PEAQ_Manager
             catch (Exception except)
             {
                 MessageBox.Show("File Open Error : " + except.Message);
+            }
+            finally
+            {
+                if (sr != null) sr.Close();
             }
         }
 
@@ -728,8 +744,8 @@ namespace PEAQ_Manager
         }
 
         /// <summary>
-        /// Drops only apply to the path column under the cursor. Dropping on the Order column does
-        /// nothing.
+        /// Drops only apply to the path cell under the cursor. Dropping on the Order column, a header
+        /// or the space below the rows does nothing.
         /// </summary>
         private void FileDragDrop(object sender, DragEventArgs e)
         {
@@ -738,7 +754,7 @@ namespace PEAQ_Manager
             if (e.Data.GetDataPresent(DataFormats.FileDrop))
             {
                 DataGridView.HitTestInfo hit = dataGridView1.HitTest(CursorPoint.X, CursorPoint.Y);
-                if (hit.ColumnIndex == 0) return;
+                if (hit.ColumnIndex <= 0 || hit.RowIndex < 0) return;
 
                 string[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
 
@@ -999,6 +1015,9 @@ namespace PEAQ_Manager
         {
             bool ret = false;
 
+            // A cleared cell names no file, and FileInfo throws on an empty path.
+            if (string.IsNullOrWhiteSpace(path)) return ret;
+
             FileInfo wavFat32Info = new FileInfo(path);
             if (wavFat32Info.Exists)
             {
@@ -1045,7 +1064,7 @@ namespace PEAQ_Manager
         /// <summary>
         /// Keeps mGlobalSession in step with typed edits. The first edit in the placeholder row
         /// creates a new session entry: the other path fields get the text "null", and the report
-        /// path is copied from row 0.
+        /// path, unless it is the typed one, is copied from row 0.
         /// </summary>
         private void DataGridView1_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
@@ -1054,11 +1073,12 @@ namespace PEAQ_Manager
 
             int rowIndex = e.RowIndex;
             int ColIndex = e.ColumnIndex;
-            // A new row inherits the report path of row 0.
-            string resultFile = (string)dataGridView1[FILE_INDEX_REPORT + 1, 0].Value;
+            // A new row inherits the report path of row 0. A cleared cell, null or DBNull, is read
+            // as an empty path.
+            string resultFile = Convert.ToString(dataGridView1[FILE_INDEX_REPORT + 1, 0].Value);
 
             string first = (string)dataGridView1[0, rowIndex].Value;
-            string source = (string)dataGridView1[ColIndex, rowIndex].Value;
+            string source = Convert.ToString(dataGridView1[ColIndex, rowIndex].Value);
 
             if (IsContainHangul(source))
             {
@@ -1136,7 +1156,8 @@ namespace PEAQ_Manager
                         else
                             dataGridView1.Rows[rowIndex].Cells[i].Value = "null";
                     }
-                    dataGridView1.Rows[rowIndex].Cells[FILE_INDEX_REPORT + 1].Value = resultFile;
+                    if (ColIndex != FILE_INDEX_REPORT + 1)
+                        dataGridView1.Rows[rowIndex].Cells[FILE_INDEX_REPORT + 1].Value = resultFile;
                 }
 
                 AutoSizeUpdateRow(e.RowIndex);
@@ -1149,7 +1170,8 @@ namespace PEAQ_Manager
         private void CellRowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e)
         {
             // 마지막 하나 남아있을 때는 어차피 아무것도 못함.
-            if (e.RowCount == 2 && e.RowIndex == 0 && dataGridView1.Rows.Count == 0)
+            // A removed row with no session entry (the new-row placeholder) leaves the list as it is.
+            if ((e.RowCount == 2 && e.RowIndex == 0 && dataGridView1.Rows.Count == 0) || e.RowIndex >= mGlobalSession.Count)
             {
 
             }
@@ -1220,7 +1242,7 @@ namespace PEAQ_Manager
         {
             // New rows reuse row 0's report path so that all rows write to the same report by
             // default.
-            string resultFile = (string)dataGridView1[FILE_INDEX_REPORT + 1, 0].Value;
+            string resultFile = Convert.ToString(dataGridView1[FILE_INDEX_REPORT + 1, 0].Value);
             mGlobalSession.Add(new List<string>());
 
             int temp = mGlobalSession.Count;

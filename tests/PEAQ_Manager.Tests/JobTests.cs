@@ -146,6 +146,11 @@ namespace PEAQ_Manager.Tests
                 Assert.Equal(Color.Orange, grid[1, 1].Style.BackColor);
                 Assert.Equal(Color.Orange, grid[2, 1].Style.BackColor);
                 Assert.Equal(new[] { "null", "null", (string)grid[3, 0].Value }, Session(form)[1]);
+
+                // Row 1's report cleared by the user (DBNull on Windows): the next row gets "".
+                grid[3, 0].Value = DBNull.Value;
+                Click(form, "btnAddRow");
+                Assert.Equal("", Session(form)[2][2]);
             });
         }
 
@@ -178,6 +183,11 @@ namespace PEAQ_Manager.Tests
                 Assert.Equal(HangulMessage, grid[1, 0].Value);
                 Assert.Equal(HangulMessage, Session(form)[0][0]);
                 Assert.Equal(Color.Orange, grid[1, 0].Style.BackColor);
+
+                // A cell cleared by the user holds DBNull on Windows (Mono stores "").
+                grid[3, 0].Value = DBNull.Value;
+                Assert.Equal("", Session(form)[0][2]);
+                Assert.Equal(Color.Orange, grid[3, 0].Style.BackColor);
             });
         }
 
@@ -203,6 +213,11 @@ namespace PEAQ_Manager.Tests
                 Func<bool> refused = AnswerMessage();
                 drop(NewFile(folder, "notes.txt"));
                 Assert.True(refused());
+                Assert.Equal(wav, grid[2, 0].Value);
+
+                // Onto the column header: no row, nothing changes.
+                Cursor.Position = grid.PointToScreen(new Point(cell.X + cell.Width / 2, grid.ColumnHeadersHeight / 2));
+                drop(NewFile(folder, "header.wav"));
                 Assert.Equal(wav, grid[2, 0].Value);
             });
         }
@@ -304,6 +319,9 @@ namespace PEAQ_Manager.Tests
                 Assert.Equal(new[] { header, wav + "," + wav + "," + report, "null,null," + report }, File.ReadAllLines(saved));
                 Assert.Equal(saved, pathBox.Text);
 
+                // After every row is deleted, the load must still read the file.
+                grid.Rows.RemoveAt(0);
+                grid.Rows.RemoveAt(0);
                 string loaded = Path.Combine(folder, "loaded.PEAQ");
                 File.WriteAllLines(loaded, new[] { header, "two,fields", wav + "," + missing + "," + report });
                 Answer(dialog => ChooseFile(dialog, loaded, "Open"));
@@ -343,6 +361,8 @@ namespace PEAQ_Manager.Tests
                 Assert.Equal("", File.ReadAllText(report));
 
                 File.WriteAllText(target[1], "other");
+                bool gridChangedOffItsThread = false;
+                grid.AllowUserToDeleteRowsChanged += (s, e) => gridChangedOffItsThread |= grid.InvokeRequired;
                 Click(form, "btnStart");
                 Thread worker = Field<Thread>(form, "mThreadLoop");
                 while (worker.IsAlive) Application.DoEvents();
@@ -360,6 +380,7 @@ namespace PEAQ_Manager.Tests
                 Assert.Equal(2, Field<ProgressBar>(form, "progressBar1").Value);
                 Assert.True(Field<Button>(form, "btnStart").Enabled);
                 Assert.False(grid.Columns[1].ReadOnly);
+                Assert.False(gridChangedOffItsThread);
             });
         }
 
