@@ -5,7 +5,7 @@ namespace PEAQ_Manager
 {
     /// <summary>
     /// Path Editor dialog. Shows a folder to find and a box for its replacement. OK hands both
-    /// texts to the owning Form_PEAQ_Manager as SourceString and TatgetString.
+    /// texts to the owning Form_PEAQ_Manager as SourceString and TargetString.
     /// </summary>
     public partial class Form_ChangeString : Form
     {
@@ -30,7 +30,7 @@ namespace PEAQ_Manager
         {
             Form_PEAQ_Manager owner = (Form_PEAQ_Manager)this.Owner;
             owner.SourceString = txtSourceString.Text;
-            owner.TatgetString = txtTargetString.Text;
+            owner.TargetString = txtTargetString.Text;
         }
     }
 }

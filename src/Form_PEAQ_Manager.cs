@@ -31,7 +31,7 @@ namespace PEAQ_Manager
         private bool mIsThreadStop;
 
         public string SourceString { get; set; }
-        public string TatgetString { get; set; }
+        public string TargetString { get; set; }
 
 
         /// <summary>
@@ -75,10 +75,10 @@ namespace PEAQ_Manager
             dataGridView1.AllowUserToAddRows = true;
             dataGridView1.AllowUserToDeleteRows = true;
 
-            DataGridViewCellStyle hedaerStyle = new DataGridViewCellStyle();
-            hedaerStyle.BackColor = Color.Beige;
-            hedaerStyle.Font = new Font("Verdana", 8, FontStyle.Bold);
-            dataGridView1.ColumnHeadersDefaultCellStyle = hedaerStyle;
+            DataGridViewCellStyle headerStyle = new DataGridViewCellStyle();
+            headerStyle.BackColor = Color.Beige;
+            headerStyle.Font = new Font("Verdana", 8, FontStyle.Bold);
+            dataGridView1.ColumnHeadersDefaultCellStyle = headerStyle;
 
             dataGridView1.Columns[0].Name = "Order";
             dataGridView1.Columns[0].ReadOnly = true;
@@ -105,9 +105,9 @@ namespace PEAQ_Manager
 
             // The report file name carries the run date. Starting on another day makes a new
             // report file instead of appending to the old one.
-            string todayFlieName = System.DateTime.Now.ToString("yyyy-MM-dd");
+            string todayFileName = System.DateTime.Now.ToString("yyyy-MM-dd");
             // for Day Over issue
-            string result_filename = path_result_dir + @"\PEAQ-Report-" + todayFlieName + ".txt";
+            string result_filename = path_result_dir + @"\PEAQ-Report-" + todayFileName + ".txt";
 
             DirectoryInfo dirInfo;
             FileInfo fileInfo;
@@ -508,21 +508,21 @@ namespace PEAQ_Manager
         private void btnLoad_Click(object sender, EventArgs e)
         {
             string strName = Application.StartupPath + @"\PEAQ_Multi_Session";
-            OpenFileDialog extraVol_openDlg = new OpenFileDialog();
-            extraVol_openDlg.InitialDirectory = strName;
-            extraVol_openDlg.Title = "PEAQ Manager Session file load";
+            OpenFileDialog openDlg = new OpenFileDialog();
+            openDlg.InitialDirectory = strName;
+            openDlg.Title = "PEAQ Manager Session file load";
             // The same filter is used by Load and Save, so session files keep the .PEAQ extension.
-            extraVol_openDlg.Filter = "PEAQ 파일 (*.PEAQ) | *.PEAQ; | 모든 파일 (*.*) | *.*";
+            openDlg.Filter = "PEAQ 파일 (*.PEAQ) | *.PEAQ; | 모든 파일 (*.*) | *.*";
 
 
-            DialogResult result = extraVol_openDlg.ShowDialog();
+            DialogResult result = openDlg.ShowDialog();
 
             StreamReader sr = null;
             try
             {
                 if (result == DialogResult.OK)
                 {
-                    string fileFullName = extraVol_openDlg.FileName;
+                    string fileFullName = openDlg.FileName;
 
                     sr = new StreamReader(fileFullName);  //읽기모드
                     string readData = "";
@@ -534,7 +534,7 @@ namespace PEAQ_Manager
 
                     mGlobalSession.Clear();
 
-                    string[] tempStrrings;
+                    string[] fields;
 
                     int cnt = 0;
                     while (readData != null)
@@ -545,7 +545,7 @@ namespace PEAQ_Manager
                             // A line counts as a session row only if it splits into exactly 3
                             // comma-separated fields. A path that itself contains a comma produces
                             // more fields, and that line is silently skipped.
-                            tempStrrings = readData.Split(',');
+                            fields = readData.Split(',');
 
                             //첫줄 줄바꾸기
                             if (readData.Contains("Reference file list"))
@@ -561,15 +561,15 @@ namespace PEAQ_Manager
                                 continue;
                             }
 
-                            if (tempStrrings.Length == 3)
+                            if (fields.Length == 3)
                             {
                                 mGlobalSession.Add(new List<string>());
 
                                 int index = mGlobalSession.Count;
 
-                                mGlobalSession[index-1].Add(tempStrrings[0]);
-                                mGlobalSession[index-1].Add(tempStrrings[1]);
-                                mGlobalSession[index-1].Add(tempStrrings[2]);
+                                mGlobalSession[index-1].Add(fields[0]);
+                                mGlobalSession[index-1].Add(fields[1]);
+                                mGlobalSession[index-1].Add(fields[2]);
 
                                 // AddRow colours each cell from the disk as the file is read.
                                 // Missing files load as orange rows rather than failing the load.
@@ -635,25 +635,25 @@ namespace PEAQ_Manager
         private void btnSave_Click(object sender, EventArgs e)
         {
             string strName = Application.StartupPath + @"\PEAQ_Multi_Session";
-            SaveFileDialog extraVol_saveDlg = new SaveFileDialog();
-            extraVol_saveDlg.InitialDirectory = strName;
-            extraVol_saveDlg.Title = "PEAQ Manager Session file save";
-            extraVol_saveDlg.OverwritePrompt = true;
-            extraVol_saveDlg.Filter = "PEAQ 파일 (*.PEAQ) | *.PEAQ; | 모든 파일 (*.*) | *.*";
+            SaveFileDialog saveDlg = new SaveFileDialog();
+            saveDlg.InitialDirectory = strName;
+            saveDlg.Title = "PEAQ Manager Session file save";
+            saveDlg.OverwritePrompt = true;
+            saveDlg.Filter = "PEAQ 파일 (*.PEAQ) | *.PEAQ; | 모든 파일 (*.*) | *.*";
 
 
-            DialogResult result = extraVol_saveDlg.ShowDialog();
+            DialogResult result = saveDlg.ShowDialog();
 
             try
             {
                 if (result == DialogResult.OK)
                 {
 
-                    string tempString = extraVol_saveDlg.FileName;
+                    string fileFullName = saveDlg.FileName;
 
-                    txtSessionName.Text = tempString;
+                    txtSessionName.Text = fileFullName;
 
-                    StreamWriter sw = File.CreateText(tempString);
+                    StreamWriter sw = File.CreateText(fileFullName);
 
                     // The header line is matched by the three Contains checks in btnLoad_Click.
                     // Changing its wording means changing those checks too.
@@ -814,7 +814,7 @@ namespace PEAQ_Manager
 
         /// <summary>
         /// Rewrites the folder part of every reference path, using SourceString as the text to find
-        /// and TatgetString as the replacement. The dialog is pre-filled with the folder of row 0.
+        /// and TargetString as the replacement. The dialog is pre-filled with the folder of row 0.
         /// </summary>
         private void EditReference()
         {
@@ -825,8 +825,8 @@ namespace PEAQ_Manager
 
             if (dataGridView1[FILE_INDEX_REFERENCE + 1, 0] != null)
             {
-                string firstCell0_0 = (string)dataGridView1[FILE_INDEX_REFERENCE + 1, 0].Value;
-                string dir_Path = System.IO.Path.GetDirectoryName(firstCell0_0);
+                string firstPath = (string)dataGridView1[FILE_INDEX_REFERENCE + 1, 0].Value;
+                string dir_Path = System.IO.Path.GetDirectoryName(firstPath);
                 dlg.SendValue = dir_Path;
 
                 if (dlg.ShowDialog() == DialogResult.OK)
@@ -834,18 +834,18 @@ namespace PEAQ_Manager
                     int cnt = mGlobalSession.Count;
                     for (int index = 0; index < cnt; index++)
                     {
-                        string currentoString = mGlobalSession[index][FILE_INDEX_REFERENCE];
+                        string currentString = mGlobalSession[index][FILE_INDEX_REFERENCE];
                         
                         // The loop stops at the first row whose path lacks SourceString. Rows
                         // before it stay changed, and rows after it are left untouched.
-                        if (currentoString.Contains(SourceString) == false)
+                        if (currentString.Contains(SourceString) == false)
                         {
                             return;
                         }
                         
                         // Replace changes every occurrence of SourceString in the path, not only
                         // the leading folder.
-                        string changedString = currentoString.Replace(SourceString, TatgetString);
+                        string changedString = currentString.Replace(SourceString, TargetString);
                         mGlobalSession[index][FILE_INDEX_REFERENCE] = changedString;
                         dataGridView1[FILE_INDEX_REFERENCE + 1, index].Value = changedString;
 
@@ -878,8 +878,8 @@ namespace PEAQ_Manager
 
             if (dataGridView1[FILE_INDEX_TARGET + 1, 0] != null)
             {
-                string firstCell0_0 = (string)dataGridView1[FILE_INDEX_TARGET + 1, 0].Value;
-                string dir_Path = System.IO.Path.GetDirectoryName(firstCell0_0);
+                string firstPath = (string)dataGridView1[FILE_INDEX_TARGET + 1, 0].Value;
+                string dir_Path = System.IO.Path.GetDirectoryName(firstPath);
                 dlg.SendValue = dir_Path;
 
                 if (dlg.ShowDialog() == DialogResult.OK)
@@ -887,14 +887,14 @@ namespace PEAQ_Manager
                     int cnt = mGlobalSession.Count;
                     for (int index = 0; index < cnt; index++)
                     {
-                        string currentoString = mGlobalSession[index][FILE_INDEX_TARGET];
+                        string currentString = mGlobalSession[index][FILE_INDEX_TARGET];
 
-                        if (currentoString.Contains(SourceString) == false)
+                        if (currentString.Contains(SourceString) == false)
                         {
                             return;
                         }
 
-                        string changedString = currentoString.Replace(SourceString, TatgetString);
+                        string changedString = currentString.Replace(SourceString, TargetString);
                         mGlobalSession[index][FILE_INDEX_TARGET] = changedString;
                         dataGridView1[FILE_INDEX_TARGET + 1, index].Value = changedString;
 
@@ -1018,8 +1018,8 @@ namespace PEAQ_Manager
             // A cleared cell names no file, and FileInfo throws on an empty path.
             if (string.IsNullOrWhiteSpace(path)) return ret;
 
-            FileInfo wavFat32Info = new FileInfo(path);
-            if (wavFat32Info.Exists)
+            FileInfo fileInfo = new FileInfo(path);
+            if (fileInfo.Exists)
             {
                 ret = true;
             }
@@ -1031,8 +1031,8 @@ namespace PEAQ_Manager
         {
             bool ret = false;
 
-            FileInfo maxim = new FileInfo(path);
-            if (maxim.Exists)
+            FileInfo fileInfo = new FileInfo(path);
+            if (fileInfo.Exists)
             {
                 // The extension comparison is case-sensitive, so "x.WAV" is not accepted.
                 if (Path.GetExtension(path).Equals(".wav"))
@@ -1047,8 +1047,8 @@ namespace PEAQ_Manager
         {
             bool ret = false;
 
-            FileInfo maxim = new FileInfo(path);
-            if (maxim.Exists)
+            FileInfo fileInfo = new FileInfo(path);
+            if (fileInfo.Exists)
             {
                 // The extension comparison is case-sensitive, so "x.TXT" is not accepted.
                 if (Path.GetExtension(path).Equals(".txt"))
