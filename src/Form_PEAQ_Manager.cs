@@ -289,7 +289,7 @@ namespace PEAQ_Manager
                 Process proc = Process.Start(psinfo);
                 // ReadToEnd blocks until the batch process closes its output. This is what makes
                 // the rows run one after another instead of all at once.
-                string stderr = proc.StandardOutput.ReadToEnd();
+                proc.StandardOutput.ReadToEnd();
                 proc.Dispose();
 
                 // A stop request is only seen after the current measurement has finished.
@@ -567,9 +567,9 @@ namespace PEAQ_Manager
 
                                 int index = mGlobalSession.Count;
 
-                                mGlobalSession[index-1].Add(fields[0]);
-                                mGlobalSession[index-1].Add(fields[1]);
-                                mGlobalSession[index-1].Add(fields[2]);
+                                mGlobalSession[index-1].Add(fields[FILE_INDEX_REFERENCE]);
+                                mGlobalSession[index-1].Add(fields[FILE_INDEX_TARGET]);
+                                mGlobalSession[index-1].Add(fields[FILE_INDEX_REPORT]);
 
                                 // AddRow colours each cell from the disk as the file is read.
                                 // Missing files load as orange rows rather than failing the load.
@@ -664,7 +664,7 @@ namespace PEAQ_Manager
                     {
                         // Paths are written unquoted and comma-separated. Load reads this same
                         // format back, splitting on commas.
-                        sw.WriteLine("{0},{1},{2}", mGlobalSession[i][0], mGlobalSession[i][1], mGlobalSession[i][2]);
+                        sw.WriteLine("{0},{1},{2}", mGlobalSession[i][FILE_INDEX_REFERENCE], mGlobalSession[i][FILE_INDEX_TARGET], mGlobalSession[i][FILE_INDEX_REPORT]);
                     }
 
                     sw.Close();
@@ -1216,7 +1216,7 @@ namespace PEAQ_Manager
                     }
                     else
                     {
-                        if (i < 2)
+                        if (i < FILE_INDEX_REPORT)
                         {
                             if (IsThisWavFile(path) == false)
                             {
